@@ -78,6 +78,7 @@ namespace NMRObjective
 			this.propertyGrid.Name = "propertyGrid";
 			this.propertyGrid.Size = new System.Drawing.Size(800, 200);
 			this.propertyGrid.TabIndex = 2;
+			this.propertyGrid.PropertyValueChanged += new System.Windows.Forms.PropertyValueChangedEventHandler(this.propertyGrid_PropertyValueChanged);
 			// 
 			// openFileDialog
 			// 

@@ -15,6 +15,9 @@ namespace NMRObjective
 		private IDictionary<string, VMFEntity> m_AntiObjectives;
 		private IDictionary<string, VMFEntity> m_ExtractionZones;
 
+		// The box that was clicked last, or null
+		private VMFEntity m_SelectedEntity;
+
 		public ObjectiveForm()
 		{
 			m_Objectives = new Dictionary<string, VMFEntity>();
@@ -30,6 +33,7 @@ namespace NMRObjective
 		public void loadMap(string filename)
 		{
 			// Take the previous map's boxes off the canvas
+			setSelectedEntity(null);
 			for (int i = canvasPanel.Controls.Count - 1; i >= 0; i--)
 				canvasPanel.Controls[i].Dispose();
 
@@ -46,6 +50,35 @@ namespace NMRObjective
 		}
 		#endregion
 
+		#region Selection
+		// Selects a box, or nothing for null, and shows an objective's properties in the grid
+		private void setSelectedEntity(VMFEntity entity)
+		{
+			if (m_SelectedEntity != null)
+				m_SelectedEntity.setIsSelected(false);
+
+			m_SelectedEntity = entity;
+			propertyGrid.SelectedObject = null;
+
+			if (entity == null)
+				return;
+
+			entity.setIsSelected(true);
+
+			// Extraction zones have no properties to show
+			Objective objective = entity as Objective;
+			if (objective != null)
+			{
+				PropertyGridObjective gridObjective = new PropertyGridObjective();
+				gridObjective.Name = objective.getName();
+				gridObjective.Description = objective.getObjectiveDescription();
+				gridObjective.AntiVisGroup = (m_AntiObjectives.ContainsKey(objective.getName()) ? "Yes" : "No");
+				gridObjective.BoundaryName = objective.getObjectiveBoundaryName();
+				propertyGrid.SelectedObject = gridObjective;
+			}
+		}
+		#endregion
+
 		#region Forms Events
 		private void openToolStripMenuItem_Click(object sender, EventArgs e)
 		{
@@ -53,8 +86,10 @@ namespace NMRObjective
 				loadMap(openFileDialog.FileName);
 		}
 
+		// The box's own handler has already brought it to the front and begun the drag
 		public void Objective_MouseDown(object sender, MouseEventArgs e)
 		{
+			setSelectedEntity(sender as VMFEntity);
 		}
 
 		public void Objective_MouseUp(object sender, MouseEventArgs e)
@@ -68,6 +103,14 @@ namespace NMRObjective
 		// Called by a box after each drag step with its location from before the step
 		public void EntityPostMove(VMFEntity entity, Point oldPos)
 		{
+			// Repaint the part of the canvas that the box left
+			canvasPanel.Invalidate(new Rectangle(oldPos, entity.Size));
+		}
+
+		// The grid only edits the description of the selected objective
+		private void propertyGrid_PropertyValueChanged(object s, PropertyValueChangedEventArgs e)
+		{
+			(m_SelectedEntity as Objective).setObjectiveDescription((propertyGrid.SelectedObject as PropertyGridObjective).Description);
 		}
 		#endregion
 	}
