@@ -77,6 +77,8 @@ namespace NMRObjective.Tests
 					new { Name = "extract_boat", Place = new Point(630, 10), Colour = Color.FromArgb(155, 200, 175) },
 				};
 				Panel canvas = getCanvas(form);
+
+				// Only objectives and zones are drawn: the anti-objective of the same name as obj_door is not
 				Assert.Equal(expected.Select(box => box.Name).OrderBy(name => name), canvas.Controls.Cast<VMFEntity>().Select(box => box.getName()).OrderBy(name => name));
 				foreach (var box in expected)
 				{
@@ -85,7 +87,7 @@ namespace NMRObjective.Tests
 				}
 				Assert.IsType<ExtractionZone>(getBox(form, "extract_roof"));
 
-				// The anti-objective of the same name is not drawn
+				// The boundary and the other entity in an objective's visgroup
 				Objective door = Assert.IsType<Objective>(getBox(form, "obj_door"));
 				Assert.Equal("boundary_door", door.getObjectiveBoundaryName());
 				Assert.Equal(new[] { "door_key" }, door.getItemNames());
