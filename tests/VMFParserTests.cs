@@ -43,8 +43,9 @@ namespace NMRObjective.Tests
 		[Fact]
 		public void ParseVMF_WarnsOfADuplicateAndKeepsTheFirst()
 		{
+			// The blank line between the two groups is skipped, not a failure
 			string map = ObjectiveFormTests.writeMap("visgroups\n{\n\tvisgroup\n\t{\n\t\t\"name\" \"Objectives\"\n"
-				+ "\t\tvisgroup\n\t\t{\n\t\t\t\"name\" \"obj_a\"\n\t\t\t\"color\" \"1 2 3\"\n\t\t}\n"
+				+ "\t\tvisgroup\n\t\t{\n\t\t\t\"name\" \"obj_a\"\n\t\t\t\"color\" \"1 2 3\"\n\t\t}\n\n"
 				+ "\t\tvisgroup\n\t\t{\n\t\t\t\"name\" \"obj_a\"\n\t\t\t\"color\" \"4 5 6\"\n\t\t}\n\t}\n}\n");
 			using (ObjectiveForm form = new ObjectiveForm())
 			{

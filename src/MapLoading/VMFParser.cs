@@ -318,8 +318,9 @@ namespace NMRObjective.MapLoading
 			value = "";
 
 			// Lines look like "name" "Objectives". The search starts at 1 to skip the opening
-			// quote, so firstSplit is 5 and the name is "name".
-			int firstSplit = line.IndexOf((char)'"', 1);
+			// quote, so firstSplit is 5 and the name is "name". A blank line is searched from 0
+			// and gives nothing.
+			int firstSplit = line.IndexOf((char)'"', Math.Min(1, line.Length));
 
 			if (firstSplit == -1)
 				return;
