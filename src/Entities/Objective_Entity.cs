@@ -47,7 +47,7 @@ namespace NMRObjective.Entities
 
 		public void setPosition(int x, int y)
 		{
-			Location = (new Point(x, y));
+			Location = new Point(x, y);
 		}
 
 		public void setPosition(Point pos)

@@ -63,7 +63,7 @@ namespace NMRObjective.MapLoading
 
 				// The reader works line by line, so a brace counts only when it stands alone on
 				// its line after trimming.
-				while (((readingLine = vmfReader.ReadLine()) != null))
+				while ((readingLine = vmfReader.ReadLine()) != null)
 				{
 					readingLine = readingLine.Trim();
 
@@ -94,7 +94,7 @@ namespace NMRObjective.MapLoading
 							// A bug was encountered once where there was an empty objective and an anti objective named anti that caused problems. 
 							// This will skip that
 
-							if (((currentWorkingEntity as Objective).getName() != null) && (!(currentWorkingEntity as Objective).getName().Equals("anti")))
+							if ((currentWorkingEntity.getName() != null) && (!currentWorkingEntity.getName().Equals("anti")))
 							{
 								// Give the entity a point on the grid
 								if (isReadingAntiObjective == false)
@@ -320,7 +320,7 @@ namespace NMRObjective.MapLoading
 			// Lines look like "name" "Objectives". The search starts at 1 to skip the opening
 			// quote, so firstSplit is 5 and the name is "name". A blank line is searched from 0
 			// and gives nothing.
-			int firstSplit = line.IndexOf((char)'"', Math.Min(1, line.Length));
+			int firstSplit = line.IndexOf('"', Math.Min(1, line.Length));
 
 			if (firstSplit == -1)
 				return;
