@@ -46,10 +46,10 @@ namespace NMRObjective.MapLoading
 				// File format iteration values
 				int bracketDepth = 0;
 				int visgroupDepth = 0;
-				int entityDepth = 0;
+				int antiGroupDepth = 0;
 				int entityNamesDepth = 0;
 
-				bool hasBeenInVisedit = false;
+				bool readingObjectivesVisgroup = false;
 				bool readingVisgroups = false;
 				bool isReadingAntiObjective = false;
 				bool readingEntityLump = false;
@@ -187,9 +187,9 @@ namespace NMRObjective.MapLoading
 							currentWorkingEntityClass = "";
 							currentWorkingGroupId = -1;
 						}
-						else if (hasBeenInVisedit && bracketDepth < visgroupDepth)
+						else if (readingObjectivesVisgroup && bracketDepth < visgroupDepth)
 						{
-							hasBeenInVisedit = false;
+							readingObjectivesVisgroup = false;
 						}
 					}
 					else if (readingLine.Equals("visgroups"))
@@ -207,7 +207,7 @@ namespace NMRObjective.MapLoading
 						if (readingVisgroups == true && bracketDepth == 0)
 						{
 							readingVisgroups = false;
-							hasBeenInVisedit = false;
+							readingObjectivesVisgroup = false;
 
 							if (currentWorkingEntity != null)
 							{
@@ -220,7 +220,7 @@ namespace NMRObjective.MapLoading
 
 
 						// Fix an edge case with Anti Objectives
-						if (isReadingAntiObjective && bracketDepth < entityDepth)
+						if (isReadingAntiObjective && bracketDepth < antiGroupDepth)
 						{
 							// Nested groups stay anti-objectives until a key line appears
 							// shallower than the depth where the "anti" name was read.
@@ -232,12 +232,12 @@ namespace NMRObjective.MapLoading
 						parseKeyValue(readingLine, out keyName, out keyValue);
 
 						// Read Visgroups
-						if (readingVisgroups && !hasBeenInVisedit && keyName.Equals("name") && keyValue.Equals("Objectives"))
+						if (readingVisgroups && !readingObjectivesVisgroup && keyName.Equals("name") && keyValue.Equals("Objectives"))
 						{
 							visgroupDepth = bracketDepth;
-							hasBeenInVisedit = true;
+							readingObjectivesVisgroup = true;
 						}
-						else if (hasBeenInVisedit && currentWorkingEntity != null)
+						else if (readingObjectivesVisgroup && currentWorkingEntity != null)
 						{
 							if (keyName.Equals("name"))
 							{
@@ -245,7 +245,7 @@ namespace NMRObjective.MapLoading
 								// anti-objectives, and the group itself is skipped when it closes.
 								if (keyValue.Equals("anti"))
 								{
-									entityDepth = bracketDepth;
+									antiGroupDepth = bracketDepth;
 									isReadingAntiObjective = true;
 								}
 
